@@ -78,7 +78,7 @@ namespace istat
                             // Only units listed in tab_jedn are translated. Any other bracketed
                             // text, and the "[]" default unless tab_jedn holds it, gives an empty
                             // unit, which callers read as "no supplementary quantity".
-                            if (tab_jedn.Contains(j))
+                            if (TF.tab_jedn.Contains(j))
                             {
                                 // pl selects the Polish labels. The English branch keeps the same
                                 // case keys, so the two switches must stay in step when a unit is

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Drawing.Printing;
-using INIFile;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
@@ -31,6 +30,18 @@ namespace istat
         Dictionary<string, string> sl004;
         Dictionary<string, string> sl007;
         Dictionary<string, string> sl005;
+        Dictionary<string, string> sl067;
+        Dictionary<string, string> sl187;
+        Dictionary<string, string> sl188;
+        Dictionary<string, string> sl189;
+        Dictionary<string, string> sl190;
+        Dictionary<string, string> sl191;
+        private List<string> Tar = new List<string>();
+        private TaryfaF TF;
+        public static string wersja;
+        private string startdir;
+        private bool podpis = false;
+        private bool dekl = true;
         private bool pierwsza_str;
 
         public static string inidir;

@@ -29,7 +29,7 @@ namespace istat
         /// needs a case in both language switches, because jednostka is not cleared before they
         /// run.
         /// </summary>
-        List<string> tab_jedn = new List<string>();
+        public List<string> tab_jedn = new List<string>();
         Button button1;
         Panel panel2;
         /// <summary>
