@@ -232,7 +232,7 @@ namespace istat
                     // The file is accepted only when its default xmlns attribute equals this
                     // namespace. A missing attribute throws, and the outer catch reports the file
                     // as invalid.
-                    if (xdoc.DocumentElement.Attributes["xmlns"].Value == "http://www.dorvatec.pl/Intrastat/FV-XML/xsd/FVw1r1.xsd")
+                    if (xdoc.DocumentElement.Attributes["xmlns"].Value == "http://www.e-clo.pl/Intrastat/FV-XML/xsd/FVw1r1.xsd")
                     {
                         email.Text = xdoc.DocumentElement.Attributes["Email"].Value;
 
@@ -769,7 +769,7 @@ namespace istat
             {}
             try
             {
-                if (xdoc.DocumentElement.Attributes["xmlns"].Value == "http://www.dorvatec.pl/Intrastat/ustawienia/xsd/ustawienia.xsd")
+                if (xdoc.DocumentElement.Attributes["xmlns"].Value == "http://www.e-clo.pl/Intrastat/ustawienia/xsd/ustawienia.xsd")
                         {
 
                             try {
