@@ -554,6 +554,9 @@ namespace istat
 
 		private void DeklF_Shown(object sender, EventArgs e)
 		{
+			// A goods file given on the command line is imported as soon as the window shows.
+			if (Program.ConsoleParams.Goods != null)
+				importujDaneTowarówToolStripMenuItem_Click(sender, e);
 		}
 
 		private void BS_CurrentChanged(object sender, EventArgs e)
