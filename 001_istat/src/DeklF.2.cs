@@ -658,6 +658,9 @@ namespace istat
                 TF.zaladowana = true;
             }
                 TF.ShowDialog();
+                // Mono enables the windows that a modal window disabled only when it closes, and
+                // TaryfaF only hides itself.
+                Enabled = true;
                 lbLadowanie.Visible = false;
                 lbLadowanie.Refresh();
                 // The selected code and unit are copied back after the dialog closes. When there
