@@ -50,6 +50,10 @@ namespace istat
             sl191 = new Dictionary<string, string>();
             TF = new TaryfaF();
             BS.DataSource = Towary;
+            // Mono's BindingNavigator deletes without validating the navigator, so the delete
+            // button goes straight to BN_Validating, which refuses it.
+            BN.DeleteItem = null;
+            bindingNavigatorDeleteItem.Click += (s, e) => BN_Validating(BN, new System.ComponentModel.CancelEventArgs());
 
             // New clears the form and reads ustawienia.xml, which also gives the language. The
             // language switch is then run back to that language, so it loads the tariff and the
