@@ -138,10 +138,10 @@ namespace Konektor.WebAPI
                 "</root>";
             Execute<object>(Method.POST, "/api/products/", data);
 
-            // Takes the first record of the full stock list and reloads it in full; First throws
-            // if the service returns no stock records.
+            // Takes the newest record of the full stock list, the one the service made for the new
+            // product, and reloads it in full; Last throws if the service returns no stock records.
             var prod = GetStockAvailable();
-            StockAvailable product = GetStockAvailable(prod.First().Id);
+            StockAvailable product = GetStockAvailable(prod.Last().Id);
 
             // The PUT sends the whole record, so each field is written out; the quantity comes
             // from state.
