@@ -84,8 +84,10 @@ namespace Konektor.WebAPI
             requestStream.Close();
             try
             {
+                // The response is closed so that its connection is free for the next call.
+                using (WebResponse response = request.GetResponse())
                 return JsonConvert.DeserializeObject<T>(new
-                    StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd());
+                    StreamReader(response.GetResponseStream()).ReadToEnd());
             }
             catch (WebException weberror)
             {
