@@ -4,6 +4,7 @@
 # schema.sql and data.sql; "stop" stops it and removes it. The server refuses to run as root,
 # so as root it runs as the user postgres.
 set -e
+export LC_ALL=C.UTF-8
 cd "$(dirname "$0")"
 DATA=${OBSP_PGDATA:-/tmp/obsp-pg}
 PORT=${OBSP_PORT:-55432}
@@ -15,7 +16,7 @@ start)
     rm -rf "$DATA"
     mkdir -p "$DATA"
     [ "$(id -u)" = 0 ] && chown postgres "$DATA"
-    jako "$BIN/initdb" -D "$DATA" -A trust -U postgres -E UTF8 >/dev/null
+    jako "$BIN/initdb" -D "$DATA" -A trust -U postgres -E UTF8 --no-locale >/dev/null
     jako "$BIN/pg_ctl" -D "$DATA" -l "$DATA/server.log" -w \
         -o "-p $PORT -c listen_addresses=127.0.0.1 -c unix_socket_directories=$DATA" start >/dev/null
     psql -q -h 127.0.0.1 -p "$PORT" -U postgres -c "CREATE DATABASE obsp"
