@@ -123,7 +123,8 @@ namespace istat.Tests
                 o.Naglowek();
                 o.PotemOk();
                 o.Klik("wyślijDeklaracjęDoAdministracjiCelnejToolStripMenuItem");
-                Okno.Czekaj(4000);
+                for (int i = 0; i < 100 && o.Komunikaty.Count < 2; i++)
+                    Okno.Czekaj(100);
                 Assert.Equal("Błąd połączenia z Podststemem Wymiany Komunikatów Administarcji Celnej", o.Komunikaty.Last());
                 Assert.Empty(o.Otwarte<BledyF>());
             });

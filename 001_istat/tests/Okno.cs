@@ -18,6 +18,11 @@ namespace istat.Tests
     public class Okno
     {
         public static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+        /// <summary>
+        /// The tests' own files, in a folder with no pictures: Mono's file dialog makes thumbnails
+        /// of pictures on another thread, and a dialog closed meanwhile can hang.
+        /// </summary>
+        public static readonly string Tymczasowy = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "istat-testy")).FullName;
 
         public DeklF F;
         public readonly List<string> Komunikaty = new List<string>();

@@ -136,7 +136,7 @@ namespace istat.Tests
         [Fact]
         public void Import_przez_kreatora_z_kodowaniem_windows_1250_i_naglowkiem()
         {
-            string plik = Path.Combine(Path.GetTempPath(), "istat_import_1250.csv");
+            string plik = Path.Combine(Okno.Tymczasowy, "istat_import_1250.csv");
             File.WriteAllText(plik, "Opis;Kraj;Warunki;Transakcja;Kod;Transport;Pochodzenie;Masa;Ilosc;Faktura;Stat\n" +
                 "Żółte biurka;FR;FCA;11;94033011;3;PL;35;;1200;1250\n", Encoding.GetEncoding("windows-1250"));
             Okno.Uruchom(new string[0], o =>
@@ -166,7 +166,7 @@ namespace istat.Tests
         public void Eksport_zapisuje_pozycje_w_ukladzie_importu()
         {
             string csv = Path.Combine(Okno.Folder, "dane", "towary.csv");
-            string plik = Path.Combine(Path.GetTempPath(), "istat_eksport.csv");
+            string plik = Path.Combine(Okno.Tymczasowy, "istat_eksport.csv");
             File.Delete(plik);
             Okno.Uruchom(new[] { "--towary=" + csv }, o =>
             {
@@ -181,7 +181,7 @@ namespace istat.Tests
         [Fact]
         public void Folder_domyslny_trafia_do_ini_xml()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "istat_folder");
+            string folder = Path.Combine(Okno.Tymczasowy, "istat_folder");
             Directory.CreateDirectory(folder);
             Okno.Uruchom(new string[0], o =>
             {

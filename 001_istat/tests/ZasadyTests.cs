@@ -108,7 +108,7 @@ namespace istat.Tests
         [Fact]
         public void Import_zglasza_bledy_odczytu_i_wartosci_spoza_slownikow()
         {
-            string plik = Path.Combine(Path.GetTempPath(), "istat_import_bledy.csv");
+            string plik = Path.Combine(Okno.Tymczasowy, "istat_import_bledy.csv");
             File.WriteAllText(plik, "Opis;XX;EXW;11;84713000;3;CN;1;1;100;100\n\ntylko;dwa\n");
             Okno.Uruchom(new[] { "--towary=" + plik }, o =>
             {
@@ -144,7 +144,7 @@ namespace istat.Tests
         [Fact]
         public void Plik_opcji_i_argumenty_bez_wartosci()
         {
-            string ini = Path.Combine(Path.GetTempPath(), "istat_opcje.ini");
+            string ini = Path.Combine(Okno.Tymczasowy, "istat_opcje.ini");
             File.WriteAllText(ini, "[intrastat]\nokres_sprawozdawczy_rok=2025\nnr_wlasny=INI1\n");
             ConsoleParams p = ConsoleParams.Parse(new[] { "--nr_wlasny=CMD", "--opcje=" + ini, "--okres_sprawozdawczy_miesiac=7",
                 "bez_myslnikow=1", "--typ_deklaracji=", "--towary=a=b", "--wypelniajacy_data=\"2026-06-10\"" });
