@@ -47,8 +47,8 @@ namespace Konektor.WebAPI.Tests
             Assert.Equal(new[] { 1 }, client.GetOrder().Select(o => o.Id));
             Assert.Equal(new[] { 1 }, client.GetOrderId().Select(o => o.Id));
             Order order = client.GetOrder(1);
-            Assert.Equal(new[] { "XKBKNABJK", "1" }, new[] { order.Reference, order.IdCustomer });
-            Assert.Equal(7.38, order.TotalShippingTaxIncl);
+            Assert.Equal(new[] { "ZAM000001", "1" }, new[] { order.Reference, order.IdCustomer });
+            Assert.Equal(12.3, order.TotalShippingTaxIncl);
 
             var products = order.Associations.ConvertToProducts(client).OrderBy(p => p.Id).ToList();
             Assert.Equal(new[] { "1 Kubek biały 2 12.290000 KUB-01", "2 Koszulka 1 49.200000 KOS-01" },
@@ -68,7 +68,7 @@ namespace Konektor.WebAPI.Tests
         public void A_tax_is_read()
         {
             Tax tax = client.GetTaxes(1);
-            Assert.Equal(new[] { "PTU PL 23%", "23.000" }, new[] { tax.Name, tax.Rate });
+            Assert.Equal(new[] { "VAT 23%", "23.000" }, new[] { tax.Name, tax.Rate });
         }
 
         [Fact]
@@ -90,7 +90,7 @@ namespace Konektor.WebAPI.Tests
             Assert.Contains(client.GetCustomer(), c => c.Id == 1);
             Customer anna = client.GetCustomer(1);
             Assert.Equal(new[] { "Anna", "Nowak", "anna.nowak@example.pl" }, new[] { anna.Firstname, anna.Lastname, anna.Email });
-            Assert.Equal(3, anna.Associations.Groups.Single().Id);
+            Assert.Equal(1, anna.Associations.Groups.Single().Id);
         }
 
         [Fact]
@@ -124,7 +124,7 @@ namespace Konektor.WebAPI.Tests
         {
             HttpException e = Assert.Throws<HttpException>(() => new RestSharpClient(Url, "zly-" + Key).GetTaxes(1));
             Assert.Contains("Unauthorized", e.Message);
-            Assert.Contains("Invalid authentication key", e.Message);
+            Assert.Contains("Wrong API key", e.Message);
         }
     }
 }

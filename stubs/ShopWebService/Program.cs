@@ -72,7 +72,7 @@ namespace ShopWebService
 
         static string Error(string message)
         {
-            return new JObject { ["errors"] = new JArray(new JObject { ["message"] = message }) }.ToString(Formatting.None);
+            return new JObject { ["error"] = message }.ToString(Formatting.None);
         }
 
         static int Handle(HttpListenerRequest request, out string answer)
@@ -83,7 +83,7 @@ namespace ShopWebService
                 user = Encoding.UTF8.GetString(Convert.FromBase64String(auth.Substring(6))).Split(':')[0];
             if (user != key)
             {
-                answer = Error("Invalid authentication key");
+                answer = Error("Wrong API key");
                 return 401;
             }
             if (request.QueryString["output_format"] != "JSON")
@@ -131,7 +131,7 @@ namespace ShopWebService
                     {
                         ["id"] = stock.Count == 0 ? 1 : stock.Max(o => (int)o["id"]) + 1, ["id_product"] = item["id"].ToString(),
                         ["id_product_attribute"] = "0", ["id_shop"] = "1", ["id_shop_group"] = "0", ["quantity"] = "0",
-                        ["depends_on_stock"] = "0", ["out_of_stock"] = "2",
+                        ["depends_on_stock"] = "0", ["out_of_stock"] = "0",
                     });
                 }
                 answer = Wrap(resource, item);
