@@ -634,6 +634,8 @@ namespace istat
             // before a new one is added.
             Tab.Focus();
             BN.Focus();
+            // Mono's BindingSource.AddNew does not move to the new item, so it is selected here.
+            BS.MoveLast();
         }
 
         private void DeklF_Load(object sender, EventArgs e)

@@ -377,9 +377,8 @@ namespace istat
 						else { bledy.Dodaj(i + 1, "P20", "Invalid numeric value");}
 					}
 					// For exports with a period of 07.2017 or later, that is year above 2017 or
-					// 2017 with month above 6, p22 must be filled. p22 is a header field, so the
-					// error repeats on every checked line.
-					if (typDekl_W.Checked && p22.Text == "" && ((P1_2.Value > 2017) || (P1_2.Value == 2017 && P1_1.Value > 6)))
+					// 2017 with month above 6, each line's p22 must be filled.
+					if (typDekl_W.Checked && towar.p22 == "" && ((P1_2.Value > 2017) || (P1_2.Value == 2017 && P1_1.Value > 6)))
 					{
 						if (pl) { bledy.Dodaj(i + 1, "P22", "Dla deklaracji wywozowej, dla okresu sprawozdawczego od 07.2017 nr VAT kontrahenta nie może być pusty"); }
 						else { bledy.Dodaj(i + 1, "P22", "For an export declaration, for the reporting greater than 06.2017 the VAT number of contractor can not be empty");}

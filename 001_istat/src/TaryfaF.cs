@@ -162,8 +162,8 @@ namespace istat
 
 
         /// <summary>
-        /// Reads the code and unit from the selected leaf, then hides the window. If the selected
-        /// node has children, CN and jednostka keep their previous values.
+        /// Reads the code, unit and description from the selected leaf, then hides the window. If
+        /// the selected node has children, CN, jednostka and opis keep their previous values.
         /// </summary>
         void ok()
         {
@@ -355,8 +355,9 @@ namespace istat
                             }
                     else
                         jednostka = "";
-                    // opis is always cleared when a leaf is accepted.
-                    opis = "";
+                    // opis is the text between the code and the unit, e.g. "Konie hodowlane
+                    // czystej krwi" from "0101 21 00 - Konie hodowlane czystej krwi [p/st]".
+                    opis = a.Substring(10, (a.Contains("[") ? a.IndexOf('[') : a.Length) - 10).TrimStart(' ', '-').TrimEnd();
                 }
             }
             catch (Exception)

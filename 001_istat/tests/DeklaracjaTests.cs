@@ -37,6 +37,20 @@ namespace istat.Tests
         }
 
         [Fact]
+        public void Sprawdz_wywozu_zglasza_brak_nr_VAT_kontrahenta_tylko_w_jego_pozycji()
+        {
+            Okno.Uruchom(new[] { Towary }, o =>
+            {
+                o.Pokaz();
+                o.Naglowek();
+                o.Pole<RadioButton>("typDekl_W").Checked = true;
+                o.F.Towary[1].p22 = "";
+                o.Klik("sprawdźToolStripMenuItem");
+                Assert.Equal(new[] { "2" }, o.Bledy().Where(b => b[1] == "P22").Select(b => b[0]));
+            });
+        }
+
+        [Fact]
         public void Import_sprawdzenie_deklaracja_zapis_XML_i_korekta_tego_pliku()
         {
             Okno.Uruchom(new[] { Towary }, o =>

@@ -40,6 +40,7 @@ namespace istat.Tests
                 Okno.Czekaj(1000);
                 Assert.Equal("84713000", o.F.Towary[0].p14);
                 Assert.Equal("[p/st - ilość sztuk]", o.Pole<Label>("jednostka").Text);
+                Assert.Equal("Przenośne maszyny do automatycznego przetwarzania danych o masie nieprzekraczającej 10 kg", o.Pole<TextBox>("p10").Text);
                 Assert.True(o.Pole<TextBox>("p18").Enabled);
 
                 o.Wpisz("p10", "Laptop");

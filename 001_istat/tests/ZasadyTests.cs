@@ -138,6 +138,10 @@ namespace istat.Tests
                 o.Klik("bindingNavigatorDeleteItem");
                 Assert.Equal(3, o.F.Towary.Count);
                 Assert.StartsWith("Pozycja towarowa nie może być usunięta z listy", o.Komunikaty.Single());
+
+                o.Klik("bindingNavigatorAddNewItem");
+                Assert.Equal(3, o.Pole<BindingSource>("BS").Position);
+                Assert.Equal("", o.Pole<TextBox>("p10").Text);
             });
         }
 
