@@ -142,7 +142,9 @@ namespace istat
                     throw new XmlException();
                 XmlNode d = doc.DocumentElement.ChildNodes[0];
                 XmlNode w = d.ChildNodes[d.ChildNodes.Count - 1];
-                pl = doc.DocumentElement.Attributes["Jezyk"].Value == "PL";
+                // A stored language other than the screen's is applied to the screen by the switch.
+                if (pl != (doc.DocumentElement.Attributes["Jezyk"].Value == "PL"))
+                    changeToolStripMenuItem_Click(this, EventArgs.Empty);
                 email.Text = doc.DocumentElement.Attributes["Email"].Value;
                 Miejscowosc.Text = d.Attributes["Miejscowosc"].Value;
 

@@ -553,9 +553,11 @@ namespace istat
 
 		private void DeklF_Shown(object sender, EventArgs e)
 		{
-			// A goods file given on the command line is imported as soon as the window shows.
+			// A goods file given on the command line is imported once, as soon as the window shows;
+			// later imports ask and open the file dialog.
 			if (Program.ConsoleParams.Goods != null)
 				importujDaneTowarówToolStripMenuItem_Click(sender, e);
+			Program.ConsoleParams.Goods = null;
 		}
 
 		private void BS_CurrentChanged(object sender, EventArgs e)

@@ -135,6 +135,22 @@ namespace istat.Tests
         }
 
         [Fact]
+        public void Nowy_pokazuje_jezyk_z_ustawien_folderu()
+        {
+            Okno.Uruchom(new string[0], o =>
+            {
+                string plik = Path.Combine(Okno.Folder, "ustawienia.xml");
+                XmlDocument ustawienia = new XmlDocument();
+                ustawienia.Load(plik);
+                ustawienia.DocumentElement.SetAttribute("Jezyk", "ENG");
+                ustawienia.Save(plik);
+                o.Klik("nowyToolStripMenuItem");
+                Assert.False(DeklF.pl);
+                Assert.Equal("File - source data", o.Pole<ToolStripMenuItem>("plikToolStripMenuItem").Text);
+            });
+        }
+
+        [Fact]
         public void Import_przez_kreatora_z_kodowaniem_windows_1250_i_naglowkiem()
         {
             string plik = Path.Combine(Okno.Tymczasowy, "istat_import_1250.csv");

@@ -33,6 +33,9 @@ namespace istat.Tests
                 Assert.Equal(1, o.Pole<TabControl>("Tab").SelectedIndex);
                 Assert.Equal("Laptop przenośny", o.Pole<TextBox>("p10").Text);
                 Assert.Empty(o.Komunikaty);
+
+                o.Klik("importujDaneTowarówToolStripMenuItem");
+                Assert.StartsWith("Import spowoduje usunięcie obecnych pozycji", Assert.Single(o.Komunikaty));
             });
         }
     }
