@@ -57,7 +57,8 @@ namespace Konektor.ObSp.DatabaseProvider
             List<Customer> products = new List<Customer>();
             NpgsqlCommand command = _npgsqlConnection.CreateCommand();
             // The column order here must match the ordinal reads below. CompanyName is not
-            // selected, so it stays null.
+            // selected, so it stays null, and a NULL column, such as the house number that
+            // AddCustomer never writes, is read as null.
             string commandText = "SELECT _id, snazwaskrocona, semail, skodpocztowy, smiasto, sulica, snip, spanstwo, snrdomu, _guid, simie, snazwisko, stelefon " + " FROM klient";
             command.CommandText = commandText;
 
@@ -73,18 +74,18 @@ namespace Konektor.ObSp.DatabaseProvider
                             new Customer()
                             {
                                 Id = reader.GetInt16(0),
-                                ShortName = reader.GetString(1),
-                                Email = reader.GetString(2),
-                                ZipCode = reader.GetString(3),
-                                City = reader.GetString(4),
-                                Street = reader.GetString(5),
-                                TaxId = reader.GetString(6),
-                                Country = reader.GetString(7),
-                                HouseNumber = reader.GetString(8),
-                                Guid = reader.GetString(9),
-                                Firstname = reader.GetString(10),
-                                LastName = reader.GetString(11),
-                                PhoneNumber = reader.GetString(12),
+                                ShortName = reader.IsDBNull(1) ? null : reader.GetString(1),
+                                Email = reader.IsDBNull(2) ? null : reader.GetString(2),
+                                ZipCode = reader.IsDBNull(3) ? null : reader.GetString(3),
+                                City = reader.IsDBNull(4) ? null : reader.GetString(4),
+                                Street = reader.IsDBNull(5) ? null : reader.GetString(5),
+                                TaxId = reader.IsDBNull(6) ? null : reader.GetString(6),
+                                Country = reader.IsDBNull(7) ? null : reader.GetString(7),
+                                HouseNumber = reader.IsDBNull(8) ? null : reader.GetString(8),
+                                Guid = reader.IsDBNull(9) ? null : reader.GetString(9),
+                                Firstname = reader.IsDBNull(10) ? null : reader.GetString(10),
+                                LastName = reader.IsDBNull(11) ? null : reader.GetString(11),
+                                PhoneNumber = reader.IsDBNull(12) ? null : reader.GetString(12),
                             });
                     }
                 }

@@ -51,6 +51,7 @@ namespace Konektor.ObSp.DatabaseProvider.Tests
             Assert.Equal("Firma " + stamp, listed.ShortName);
             Assert.Equal("Kraków", listed.City);
             Assert.Equal("", listed.Email);
+            Assert.Null(listed.HouseNumber);
         }
 
         [Fact]

@@ -12,7 +12,8 @@ CREATE TABLE klient (
     skodpocztowy    text NOT NULL DEFAULT '',
     smiasto         text NOT NULL DEFAULT '',
     sulica          text NOT NULL DEFAULT '',
-    snrdomu         text NOT NULL DEFAULT '',
+    -- AddCustomer never writes the house number, so it may be NULL.
+    snrdomu         text,
     snip            text NOT NULL DEFAULT '',
     spanstwo        text NOT NULL DEFAULT '',
     simie           text NOT NULL DEFAULT '',
