@@ -16,7 +16,7 @@ namespace Konektor.WebAPI
     {
         private RestClient _client;
         private string _autorize;
-        public RestSharpClient()
+        public RestSharpClient() : this("http://localhost:80/")
         {
 
         }
@@ -91,6 +91,9 @@ namespace Konektor.WebAPI
             }
             catch (WebException weberror)
             {
+                // A timeout or an unreachable host gives no response; its own error is rethrown.
+                if (weberror.Response == null)
+                    throw;
                 using (Stream response = weberror.Response.GetResponseStream())
                 using (StreamReader streamReader = new StreamReader(response))
                     throw new Exception(streamReader.ReadToEnd());
@@ -123,7 +126,7 @@ namespace Konektor.WebAPI
                 "<tags api =\"tags\" nodeType = \"tag\"/>" +
                 "</associations>" +
                 "<ean13/>" +
-                "<id_tax_rules_group>" + 1 + "</id_tax_rules_group>" +
+                "<id_tax_rules_group>" + SecurityElement.Escape(tax) + "</id_tax_rules_group>" +
                 "<isbn/>" +
 
                 "<name>" +
@@ -138,12 +141,12 @@ namespace Konektor.WebAPI
 
                 "</product>" +
                 "</root>";
-            Execute<object>(Method.POST, "/api/products/", data);
+            int idp = Execute<ProductModel>(Method.POST, "/api/products/", data).Product.Id;
 
-            // Takes the newest record of the full stock list, the one the service made for the new
-            // product, and reloads it in full; Last throws if the service returns no stock records.
+            // Takes the stock record that the service made for the new product and reloads it in
+            // full; First throws if the service returns no stock record for it.
             var prod = GetStockAvailable();
-            StockAvailable product = GetStockAvailable(prod.Last().Id);
+            StockAvailable product = GetStockAvailable(prod.First(s => s.IdProduct == idp.ToString()).Id);
 
             // The PUT sends the whole record, so each field is written out; the quantity comes
             // from state.

@@ -32,10 +32,10 @@ namespace Konektor.WebAPI.Tests
         public void A_product_added_gets_its_own_stock_set_to_the_state()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
-            client.AddProduct("T-" + stamp, "Towar <" + stamp + ">", "kg", "1", "7", "1", 12.345m);
+            client.AddProduct("T-" + stamp, "Towar <" + stamp + ">", "kg", "2", "7", "1", 12.345m);
 
             Product added = client.GetProduct().Single(p => p.Reference == "T-" + stamp);
-            Assert.Equal(new[] { "Towar <" + stamp + ">", "12.35", "kg" }, new[] { added.Name, added.Price, added.Unity });
+            Assert.Equal(new[] { "Towar <" + stamp + ">", "12.35", "kg", "2" }, new[] { added.Name, added.Price, added.Unity, added.IdTaxRulesGroup });
             StockAvailable stock = client.GetStockAvailable().Single(s => s.IdProduct == added.Id.ToString());
             Assert.Equal("7", stock.Quantity);
             Assert.Equal("10", client.GetStockAvailable(1).Quantity);
@@ -125,6 +125,12 @@ namespace Konektor.WebAPI.Tests
             HttpException e = Assert.Throws<HttpException>(() => new RestSharpClient(Url, "zly-" + Key).GetTaxes(1));
             Assert.Contains("Unauthorized", e.Message);
             Assert.Contains("Wrong API key", e.Message);
+        }
+
+        [Fact]
+        public void A_client_made_with_no_arguments_calls_the_default_host()
+        {
+            Assert.Throws<HttpException>(() => new RestSharpClient().GetTaxes(1));
         }
     }
 }
