@@ -933,8 +933,9 @@ namespace istat
                 }
 
             }
-            // This indexes Towary[BS.Position] even when BS is empty, unlike the guarded blocks
-            // above.
+            // With no lines there is no Towary[BS.Position] to read below, as in the guarded
+            // blocks above.
+            if (BS.Count == 0) return;
             if (sl190.ContainsKey(Towary[BS.Position].p14)
                 | sl191.ContainsKey(Towary[BS.Position].p13))
             {

@@ -762,9 +762,9 @@ namespace istat
                     // The totals add the rounded per-item values, so they always agree with the
                     // shown items. Items of 2.4 and 2.4 total 4, not 5.
                     ms += decimal.Round(c19, 0);
-                    // This condition omits the sl189 exclusion, so mse can include values whose
-                    // item shows "-".
-                    if (przekroczony.Checked | sl191.ContainsKey(t.p13) | sl190.ContainsKey(t.p14))
+                    // The same condition as for the item's p20, so mse adds only values that the
+                    // item shows.
+                    if ((przekroczony.Checked | sl191.ContainsKey(t.p13) | sl190.ContainsKey(t.p14)) && !sl189.ContainsKey(t.p14))
                     {
                         mse += decimal.Round(c20, 0);
                     }

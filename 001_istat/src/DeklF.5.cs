@@ -100,10 +100,15 @@ namespace istat
             {
                 if (Program.ConsoleParams.Goods != null || openCSVDlg.ShowDialog() == DialogResult.OK)
                 {
+                    var formkreator = new formKreatotImportu();
+                    formkreator.Plik = this.openCSVDlg.FileName;
+                    // The import wizard is passed before anything changes; closing it cancels the
+                    // import and keeps the current items.
+                    if (Program.ConsoleParams.Goods == null && formkreator.ShowDialog() != DialogResult.OK)
+                        return;
                     this.zmiana = true;
-                    // Existing items are cleared before the file is opened. If the import wizard
-                    // or the reader then fails, the previous list is already gone and zmiana marks
-                    // the form as changed.
+                    // Existing items are cleared before the file is opened. If the reader then
+                    // fails, the previous list is already gone and zmiana marks the form as changed.
                     this.Towary.Clear();
                     this.Tab.SelectedIndex = 0;
                     if (pl)
@@ -134,13 +139,9 @@ namespace istat
                     pb.Value = 0;
                     pb.Visible = true;
 
-                    var formkreator = new formKreatotImportu();
-                    formkreator.Plik = this.openCSVDlg.FileName;
-
                     System.IO.StreamReader input;
                     if (Program.ConsoleParams.Goods == null)
                     {
-                        formkreator.ShowDialog();
                         // The encoding comes from the import wizard, which the user must pass
                         // through before the file is opened. The maNaglowek flag used below is
                         // also set there.
@@ -670,8 +671,9 @@ namespace istat
             T = (korekta ? Towary : DeklTow);
             poz_drk = 0;
             pierwsza_str = true;
-            // The state is reset here as it is for direct printing. The preview dialog may render
-            // the pages again, though, and the reset is not repeated.
+            // The state is reset here as it is for direct printing. When the preview dialog renders
+            // the pages again, it starts from the first item, because printDoc_PrintPage resets
+            // poz_drk after the last page.
             if ((korekta ? genXMList(Towary) : genXMList(DeklTow)) != null)
             {
                 var mydoc = new System.Drawing.Printing.PrintDocument();

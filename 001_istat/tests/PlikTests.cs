@@ -27,6 +27,7 @@ namespace istat.Tests
             {
                 o.Pokaz();
                 o.Pole<TabControl>("Tab").SelectedIndex = 1;
+                o.Wpisz("p13", "11");
                 o.Klik("bindingNavigatorAddNewItem");
                 Assert.Single(o.F.Towary);
 
@@ -176,6 +177,12 @@ namespace istat.Tests
                 Assert.Equal("Żółte biurka", t.p10);
                 Assert.Equal("1250", t.p20);
                 Assert.Empty(o.Otwarte<BledyF>());
+
+                o.PotemOk();
+                o.PotemOk();
+                o.Potem(f => f.DialogResult = DialogResult.Cancel);
+                o.Klik("importujDaneTowarówToolStripMenuItem");
+                Assert.Same(t, Assert.Single(o.F.Towary));
             });
         }
 
