@@ -40,9 +40,9 @@ namespace istat
             xmlD.PreserveWhitespace = true;
             string mail="";
             if (email.Text!="")
-                mail = "Email=\"" + email.Text + "\"";
-            // The e-mail address is spliced into the root element as raw text, so the value must
-            // not contain quotes or other characters that would break the XML.
+                mail = "Email=\"" + System.Security.SecurityElement.Escape(email.Text) + "\"";
+            // The e-mail address is spliced into the root element as text, escaped so that quotes
+            // or other markup characters stay part of the value.
             xmlD.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><!-- ist@t " + wersja + "--><ist:IST xmlns:ist=\"http://www.mf.gov.pl/xsd/Intrastat/IST.xsd\" " + mail+"/>");
                 System.Xml.XmlElement dekl = xmlD.CreateElement("Deklaracja", xmlD.DocumentElement.NamespaceURI);
                 xmlD.DocumentElement.AppendChild(dekl);
@@ -335,7 +335,7 @@ namespace istat
 
             // The e-mail is inserted into this markup the same way as in genXMList, but here the
             // attribute is always present, even when empty.
-            xmlD.LoadXml("<XST xmlns=\"http://www.e-clo.pl/Intrastat/FV-XML/xsd/FVw1r1.xsd\" Email=\"" + email.Text + "\"/>");
+            xmlD.LoadXml("<XST xmlns=\"http://www.e-clo.pl/Intrastat/FV-XML/xsd/FVw1r1.xsd\" Email=\"" + System.Security.SecurityElement.Escape(email.Text) + "\"/>");
             System.Xml.XmlElement dekl = xmlD.CreateElement("DaneZrodlowe", xmlD.DocumentElement.NamespaceURI);
             xmlD.DocumentElement.AppendChild(dekl);
             System.Xml.XmlAttribute p0 = xmlD.CreateAttribute("NrWlasny");

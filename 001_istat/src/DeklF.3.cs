@@ -464,7 +464,7 @@ namespace istat
                                             jednostka = "[kg DHS - kg of dihydrostreptomycin]";
                                             break;
                                         case "[kg H2O2]":
-                                            jednostka = "[kg H2O2 - kilogram of peroxynitrite]";
+                                            jednostka = "[kg H2O2 - kilogram of hydrogen peroxide]";
                                             break;
                                         case "[kg K20]":
                                             jednostka = "[kg K2O - kilogram of potassium oxide]";

@@ -410,9 +410,11 @@ namespace istat
                         MessageBox.Show("Nieprawidłowy plik XML - operacja wczytywania przerwana");
                     else
                         MessageBox.Show("Invalid XML file - operation has broken");
-                    // A failed load clears zmiana. By then the fields and Towary may already have
-                    // been partly overwritten.
-                    zmiana = false;
+                    // By then the fields and Towary may already have been partly overwritten, so the
+                    // form is marked as changed and is no longer tied to a file: a later save asks
+                    // for a file name.
+                    nazwa_pliku = "";
+                    zmiana = true;
                 }
             }
         }

@@ -17,9 +17,9 @@ namespace istat
         private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             // This flag decides whether the header values and the preparer data are printed. It is
-            // set here at the start of every page and cleared only at the end, when more pages
-            // follow.
-            pierwsza_str = true;
+            // set here on the first page, where poz_drk is still 0, and cleared at the end of a page
+            // when more pages follow.
+            pierwsza_str = poz_drk == 0;
             // czY1 and czX1 are the top-left origin of the whole form. Every coordinate below is
             // an offset from them, so moving the form only needs these two values changed.
             int czY1 = 50;
@@ -192,7 +192,7 @@ namespace istat
                 // The representative's name is padded the same way as the box 4 name, so the fixed
                 // substrings below cannot throw.
                 string P5_1_s = P5_1.Text + "                                                                                                                                                                                                                                                               ";
-                if (P4_1.Text.Length > 66)
+                if (P5_1.Text.Length > 66)
                 {
                     g.DrawString(P5_1_s.Substring(0, 45), fontLabel, Brushes.Black, czX1 + 5 + 360, czY1 + 121 + 10);
                     g.DrawString(P5_1_s.Substring(45, 45), fontLabel, Brushes.Black, czX1 + 5 + 360, czY1 + 121 + 10 + 8);
@@ -807,6 +807,9 @@ namespace istat
                 e.HasMorePages = true;
                 pierwsza_str = false;
             }
+            // The fonts and pens are made for this page only.
+            fontLabelMin.Dispose(); fontLabelMinB.Dispose(); fontLabelBez.Dispose(); fontLabelBold.Dispose(); fontLabel.Dispose();
+            fontDane.Dispose(); fontDane12.Dispose(); fontDane10.Dispose(); fontDaneB.Dispose(); czarny.Dispose(); czarny2.Dispose();
         }
     }
 }

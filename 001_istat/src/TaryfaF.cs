@@ -294,7 +294,7 @@ namespace istat
                                 case "[hl*Plato]": jednostka = "[hl*Plato - hektolitr * Plato]"; break;
                                 case "[kg C5H14CINO]": jednostka = "[kg C5H14CINO - kilogram chlorku choliny]"; break;
                                 case "[kg DHS]": jednostka = "[kg DHS - kilogram dihydrostreptomycyny]"; break;
-                                case "[kg H2O2]": jednostka = "[kg H2O2 - kilogram of peroxynitrite]"; break;
+                                case "[kg H2O2]": jednostka = "[kg H2O2 - kilogram of hydrogen peroxide]"; break;
                                 case "[kg K20]": jednostka = "[kg K2O - kilogram of potassium oxide]"; break;
                                 case "[kg K2O]": jednostka = "[kg K2O - kilogram of potassium oxide]"; break;
                                 case "[kg KOH]": jednostka = "[kg KOH - kilogram of potassium hydroxide]"; break;
