@@ -141,9 +141,7 @@ namespace istat
                // box.
                if (e.KeyChar >= 'a' && e.KeyChar <= 'z')
                {
-                   string s2 = e.KeyChar.ToString();
-                   string s1 = s2.ToUpper();
-                   e.KeyChar = s1[0];
+                   e.KeyChar = e.KeyChar.ToString().ToUpper()[0];
                }
             }
             else

@@ -562,7 +562,7 @@ namespace istat
                 // A fixed year is set first so the control always holds a value. The current year
                 // is applied only if it falls inside the control's range, and if it does not, the
                 // exception is swallowed and the fixed year stays.
-                P1_2.Value = new decimal(2010);
+                P1_2.Value = 2010;
                 try
                 {
                     P1_2.Value = DateTime.Now.Year;
@@ -572,8 +572,8 @@ namespace istat
                 }
                 // P1_1 is opened down to 0 so it can be reset to 0. A correction setup may have
                 // raised this minimum.
-                P1_1.Minimum = new decimal(0);
-                P1_1.Value = new decimal(0);
+                P1_1.Minimum = 0;
+                P1_1.Value = 0;
                 P1_3.Text = "";
                 P1_4.Text = "";
                 Miejscowosc.Text = "";

@@ -680,8 +680,8 @@ namespace istat
             int nt = 0;
             decimal ms = 0;
             decimal mse = 0;
-            bool jest187spc=false;
-            bool jest188spc=false;
+            bool jest191spc=false;
+            bool jest190spc=false;
 
             // The merge flags are reset first so that each call starts fresh. A line absorbed in
             // an earlier run would otherwise be dropped.
@@ -770,16 +770,16 @@ namespace istat
                     }
                     if (sl191.ContainsKey(t.p13))
                     {
-                        jest187spc = true;
+                        jest191spc = true;
                     }
                     if (sl190.ContainsKey(t.p14))
                     {
-                        jest188spc = true;
+                        jest190spc = true;
                     }
                 }
             }
             p6.Text = ms.ToString();
-            if (przekroczony.Checked | jest187spc | jest188spc)
+            if (przekroczony.Checked | jest191spc | jest190spc)
             {
                    p7.Text = mse.ToString();
             }
@@ -800,7 +800,7 @@ namespace istat
             }
             if (Tab.SelectedIndex == 2)
             {
-                Bledy lst=new Bledy();
+                Bledy lst;
                 if (typDekl_P.Checked | typDekl_W.Checked)
                 {
                     // Validation errors keep the user on the goods tab. Merging only runs on

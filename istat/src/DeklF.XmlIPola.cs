@@ -14,10 +14,8 @@ namespace istat
         /// </summary>
         private System.Xml.XmlDocument genXMList(TowaryC Z)
         {
-            Bledy bledy = new Bledy();
-            // The new Bledy created above is replaced by the result of sprawdzN; the goods-line
-            // errors are then added to that list.
-            bledy = sprawdzN();
+            // The goods-line errors are added to the header errors of sprawdzN.
+            Bledy bledy = sprawdzN();
             // The goods lines checked here are Towary, while the loop below writes the lines
             // passed in as Z.
             bledy.AddRange(sprawdzT(Towary));
@@ -559,8 +557,7 @@ namespace istat
         private void sprawdźToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Tab.Focus();
-            Bledy bledy = new Bledy();
-            bledy=sprawdzN();
+            Bledy bledy = sprawdzN();
             bledy.AddRange(sprawdzT(Towary));
             BledyF bledyF = new BledyF(bledy);
             bledyF.Show();

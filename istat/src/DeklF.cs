@@ -109,7 +109,7 @@ namespace istat
 			}
 			// Only checks that Data parses. The parsed value is dropped, and the period comparison
 			// below parses it again.
-			try { DateTime d = DateTime.Parse(Data.Text); } 
+			try { DateTime.Parse(Data.Text); } 
 			catch (Exception) 
 			{
 				if (pl) { bledy.Dodaj(0, "-", "Pole \"Data\" jest błędne lub ma niewłasciwy format"); }
@@ -206,7 +206,7 @@ namespace istat
 		public Bledy sprawdzT(TowaryC towary)
 		{
 			Bledy bledy = new Bledy();
-			Towar towar = new Towar();
+			Towar towar;
 
             // With zero lines the loop never runs, and the bar is only shown and hidden again.
             pb.Maximum = towary.Count;
@@ -215,7 +215,7 @@ namespace istat
 			for (int i = 0; i < towary.Count; i++)
 			{
                 pb.PerformStep();
-				towar = (Towar)towary[i];
+				towar = towary[i];
 				// A line is checked only if it is new or corrected, or if P2_1 or P2_2 is
 				// selected. Otherwise it is skipped completely.
 				if (towar.nowa || towar.korekta || P2_1.Checked || P2_2.Checked)
@@ -352,25 +352,25 @@ namespace istat
 					// becomes "0" and "12,5" becomes "012,5". A leading minus becomes "0-5", which
 					// fails to parse. decimal.Parse uses the current culture, so the decimal
 					// separator depends on the system settings.
-					try { decimal tmp = decimal.Parse("0" + towar.p18); }
+					try { decimal.Parse("0" + towar.p18); }
 					catch (Exception) 
                     {
 						if (pl) { bledy.Dodaj(i + 1, "P18", "Nieprawidłowa wartość numeryczna"); }
 						else { bledy.Dodaj(i + 1, "P18", "Invalid numeric value");}
 					}
-					try { decimal tmp = decimal.Parse("0" + towar.p17); }
+					try { decimal.Parse("0" + towar.p17); }
 					catch (Exception) 
                     {
 						if (pl) { bledy.Dodaj(i + 1, "P17", "Nieprawidłowa wartość numeryczna"); }
 						else { bledy.Dodaj(i + 1, "P17", "Invalid numeric value");}
 					}
-					try { decimal tmp = decimal.Parse("0" + towar.p19); }
+					try { decimal.Parse("0" + towar.p19); }
 					catch (Exception) 
                     {
 						if (pl) { bledy.Dodaj(i + 1, "P19", "Nieprawidłowa wartość numeryczna"); }
 						else { bledy.Dodaj(i + 1, "P19", "Invalid numeric value");}
 					}
-					try { decimal tmp = decimal.Parse("0" + towar.p20); }
+					try { decimal.Parse("0" + towar.p20); }
 					catch (Exception) 
                     {
 						if (pl) { bledy.Dodaj(i + 1, "P20", "Nieprawidłowa wartość numeryczna"); }

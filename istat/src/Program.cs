@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using INIParser = IniParser;
 
 namespace istat
 {
@@ -51,15 +50,15 @@ namespace istat
       {
         // Splitting on every '=' means a value that itself contains '=' gives more than two parts
         // and the whole argument is dropped.
-        string[] _b = arg.Split('=');
+        string[] parts = arg.Split('=');
 
         // Only "--name=value" with a non-empty value is accepted; anything else is skipped
         // silently.
-        if( (_b.Length == 2) && _b[0].StartsWith("--") && (_b[1].Length > 0) )
+        if( (parts.Length == 2) && parts[0].StartsWith("--") && (parts[1].Length > 0) )
         {
           // Quotes are removed anywhere in the value, not only at the ends, then the result is
           // trimmed.
-          consoleParams.DetectParam(_b[0], _b[1].Replace("\"", "").Trim());
+          consoleParams.DetectParam(parts[0], parts[1].Replace("\"", "").Trim());
         }
       }
 
@@ -72,7 +71,7 @@ namespace istat
       {
         if (System.IO.File.Exists(path))
         {
-          var parser = new INIParser.Parser.IniDataParser();
+          var parser = new IniParser.Parser.IniDataParser();
           var data = parser.Parse(System.IO.File.ReadAllText(path));
 
           // Only keys in the [intrastat] section are read; each key name gets the "--" prefix so
