@@ -54,7 +54,7 @@ namespace Konektor.ObSp.DatabaseProvider
         public List<Customer> GetCustomers()
         {
             Connect();
-            List<Customer> products = new List<Customer>();
+            List<Customer> customers = new List<Customer>();
             NpgsqlCommand command = _npgsqlConnection.CreateCommand();
             // The column order here must match the ordinal reads below. CompanyName is not
             // selected, so it stays null, and a NULL column, such as the house number that
@@ -70,7 +70,7 @@ namespace Konektor.ObSp.DatabaseProvider
                 {
                     while (reader.Read())
                     {
-                        products.Add(
+                        customers.Add(
                             new Customer()
                             {
                                 Id = reader.GetInt16(0),
@@ -91,7 +91,7 @@ namespace Konektor.ObSp.DatabaseProvider
                 }
                 transaction.Commit();
             }
-            return products;
+            return customers;
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Konektor.ObSp.DatabaseProvider
             NpgsqlCommand command = _npgsqlConnection.CreateCommand();
 
             string initOrder = "SELECT zam_prep()";
-            string productLine = "SELECT zam_do(@reference,@clientGuid,' ')";
+            string finishOrder = "SELECT zam_do(@reference,@clientGuid,' ')";
             using (NpgsqlTransaction transaction = _npgsqlConnection.BeginTransaction())
             {
                 command.CommandText = initOrder;
@@ -294,7 +294,7 @@ namespace Konektor.ObSp.DatabaseProvider
                 }
                 command.Parameters.Clear();
                 // The reference and client are bound only after all product lines are added.
-                command.CommandText = productLine;
+                command.CommandText = finishOrder;
                 AddParameter(command, "reference", reference);
                 AddParameter(command, "clientGuid", clientGuid);
                 command.ExecuteScalar();
@@ -483,7 +483,7 @@ namespace Konektor.ObSp.DatabaseProvider
                 {
                     while (reader.Read())
                     {
-                        KeyValue getKeyValue = new KeyValue()
+                        KeyValue keyValue = new KeyValue()
                         {
                             Id = reader.GetInt16(0),
                             Name = reader.GetString(1),
@@ -498,10 +498,10 @@ namespace Konektor.ObSp.DatabaseProvider
                             switch (docType)
                             {
                                 case "P":
-                                    result.ProformaNetto.Add(getKeyValue);
+                                    result.ProformaNetto.Add(keyValue);
                                     break;
                                 case "A":
-                                    result.ZamNetto.Add(getKeyValue);
+                                    result.ZamNetto.Add(keyValue);
                                     break;
                             }
                         }
@@ -510,10 +510,10 @@ namespace Konektor.ObSp.DatabaseProvider
                             switch (docType)
                             {
                                 case "P":
-                                    result.ProformaBrutto.Add(getKeyValue);
+                                    result.ProformaBrutto.Add(keyValue);
                                     break;
                                 case "A":
-                                    result.ZamBrutto.Add(getKeyValue);
+                                    result.ZamBrutto.Add(keyValue);
                                     break;
                             }
 
