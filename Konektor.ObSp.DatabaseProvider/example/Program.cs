@@ -6,7 +6,7 @@ using Konektor.ObSp.DatabaseProvider;
 namespace Konektor.ObSp.Example
 {
     /// <summary>
-    /// Runs each job of ObspProvider once against the database given by the arguments
+    /// Calls each method of ObspProvider once against the database given by the arguments
     /// host port user password database, and prints what comes back.
     /// </summary>
     class Program

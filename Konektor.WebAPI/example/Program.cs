@@ -5,7 +5,7 @@ using Konektor.WebAPI;
 namespace Konektor.WebAPI.Example
 {
     /// <summary>
-    /// Runs each job of RestSharpClient once against the shop web service given by the arguments
+    /// Calls each method of RestSharpClient once against the shop web service given by the arguments
     /// address apikey, and prints what comes back.
     /// </summary>
     class Program

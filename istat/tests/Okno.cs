@@ -12,7 +12,7 @@ namespace istat.Tests
     /// <summary>
     /// Starts the main window as Program.Main does, on its own STA thread, and answers its modal
     /// windows in the order the test queued the answers. A modal window with no answer left is
-    /// closed with Cancel and reported in Komunikaty. The data files that the jobs write are
+    /// closed with Cancel and reported in Komunikaty. The data files that the program writes are
     /// put back afterwards.
     /// </summary>
     public class Okno
