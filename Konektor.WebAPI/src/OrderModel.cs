@@ -140,21 +140,21 @@ namespace Konektor.WebAPI
 
         public List<Product> ConvertToProducts(RestSharpClient rest)
         {
-            var tmp = new List<Product>();
+            var products = new List<Product>();
             // Lookups run concurrently with one GetProduct call per row, so the result follows
             // completion order, not the order of OrderRows. Parallel.ForEach throws if OrderRows
             // is null, and any failed lookup surfaces as an AggregateException once the loop ends.
-            Parallel.ForEach(OrderRows, (i) => 
+            Parallel.ForEach(OrderRows, (row) => 
             {
-                var product = i.ConvertToProduct(rest);
+                var product = row.ConvertToProduct(rest);
                 // List<T> is not thread-safe, so every Add must happen under this lock or items
                 // can be lost.
-                lock (tmp)
+                lock (products)
                 {
-                    tmp.Add(product);
+                    products.Add(product);
                 }
             });
-            return tmp;
+            return products;
         }
 
         private List<OrderRows> AddAttributeName(RestSharpClient rest)
@@ -162,12 +162,11 @@ namespace Konektor.WebAPI
             List<OrderRows> orderRows = new List<OrderRows>();
             foreach (var item in OrderRows)
             {
-                var row = item;
                 // Appends the option value name after a space, so "Shirt" with option value "Red"
                 // gives "Shirt Red". Int32.Parse throws if ProductAttributeId is null or not
                 // numeric.
-                row.ProductName = string.Format("{0} {1}", item.ProductName, rest.GetProductOptionValues(Int32.Parse(item.ProductAttributeId)).Name);
-                orderRows.Add(row);
+                item.ProductName = string.Format("{0} {1}", item.ProductName, rest.GetProductOptionValues(Int32.Parse(item.ProductAttributeId)).Name);
+                orderRows.Add(item);
             }
             return orderRows;
         }
@@ -205,13 +204,13 @@ namespace Konektor.WebAPI
         /// </summary>
         public Product ConvertToProduct(RestSharpClient rest)
         {
-            var tmp = rest.GetProduct(this.ProductId);
-            tmp.Name = this.ProductName;
-            tmp.Price = this.UnitPriceTaxIncl;
+            var product = rest.GetProduct(this.ProductId);
+            product.Name = this.ProductName;
+            product.Price = this.UnitPriceTaxIncl;
             // Replaces the catalogue stock quantity, so Quantity on the result means units
             // ordered.
-            tmp.Quantity = this.ProductQuantity;
-            return tmp;
+            product.Quantity = this.ProductQuantity;
+            return product;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Konektor.WebAPI
         /// </summary>
         public System.Collections.Generic.List<Product> SeparateProductsWithTheSameName(RestSharpClient restSharpClient)
         {
-            System.Collections.Generic.List<Product> ps = new System.Collections.Generic.List<Product>();
+            System.Collections.Generic.List<Product> products = new System.Collections.Generic.List<Product>();
             System.Collections.Generic.List<string> suffixs = new System.Collections.Generic.List<string>();
             // Without associations or option values, the product itself comes back as the only
             // item. An empty option value list is different: it passes this check and gives an
@@ -53,9 +53,9 @@ namespace Konektor.WebAPI
                     Reference = this.Reference,
                     Unity = this.Unity
                 };
-                ps.Add(p);
+                products.Add(p);
             }
-            return ps;
+            return products;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Konektor.WebAPI
         /// body, or the transport error message when the body is empty. Header values must be
         /// strings because of the cast below.
         /// </summary>
-        private T Execute<T>(Method method, string path, List<Parameter> headers = null, List<Parameter> parameters = null, object Serializable = null)
+        private T Execute<T>(Method method, string path, List<Parameter> headers = null, List<Parameter> parameters = null, object body = null)
         {
             RestRequest request = new RestRequest(path, method);
             if (headers != null)
@@ -47,8 +47,8 @@ namespace Konektor.WebAPI
             if (parameters != null)
                 foreach (var param in parameters)
                     request.AddParameter(param);
-            if (Serializable != null)
-                request.AddJsonBody(Serializable);
+            if (body != null)
+                request.AddJsonBody(body);
 
             var response = _client.Execute(request);
             if (response.StatusCode == HttpStatusCode.OK)
@@ -72,15 +72,15 @@ namespace Konektor.WebAPI
         private T Execute<T>(Method method, string path, string data)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(_client.BaseUrl + path + "?output_format=JSON");
-            byte[] array = Encoding.UTF8.GetBytes(data);
-            string str = Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(_autorize + ":" ?? ""));
-            request.Headers.Add("Authorization", "Basic " + str);
+            byte[] bytes = Encoding.UTF8.GetBytes(data);
+            string credentials = Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(_autorize + ":"));
+            request.Headers.Add("Authorization", "Basic " + credentials);
             request.ContentType = "application/x-www-form-urlencoded";
             request.Timeout = 25000;
-            request.ContentLength = array.Length;
+            request.ContentLength = bytes.Length;
             request.Method = method.ToString();
             Stream requestStream = request.GetRequestStream();
-            requestStream.Write(array, 0, array.Length);
+            requestStream.Write(bytes, 0, bytes.Length);
             requestStream.Close();
             try
             {
@@ -94,8 +94,8 @@ namespace Konektor.WebAPI
                 // A timeout or an unreachable host gives no response; its own error is rethrown.
                 if (weberror.Response == null)
                     throw;
-                using (Stream response = weberror.Response.GetResponseStream())
-                using (StreamReader streamReader = new StreamReader(response))
+                using (Stream responseStream = weberror.Response.GetResponseStream())
+                using (StreamReader streamReader = new StreamReader(responseStream))
                     throw new Exception(streamReader.ReadToEnd());
             }
         }
@@ -114,7 +114,7 @@ namespace Konektor.WebAPI
         {
             // Keeps at most two decimals and turns a culture decimal comma into a point, e.g.
             // 12.5m gives "12,5" under a comma culture, which becomes "12.5".
-            string Xmlns = price.ToString("0.##").Replace(",", ".");
+            string priceText = price.ToString("0.##").Replace(",", ".");
             string data =
                 "<?xml version =\"1.0\" encoding = \"UTF-8\"?>" +
                 "<root>" +
@@ -133,7 +133,7 @@ namespace Konektor.WebAPI
                 "<language href =\"http://shop.example/presta/api/languages/1\" id = \"1\">" + SecurityElement.Escape(name) + "</language> " +
                 "</name>" +
                 "<new></new>" +
-                "<price>" + Xmlns + "</price>" +
+                "<price>" + priceText + "</price>" +
                 "<reference>" + SecurityElement.Escape(code) + "</reference>" +
                 "<unity>" + SecurityElement.Escape(unit) + "</unity>" +
                 "<state >1</state>" +
@@ -141,12 +141,12 @@ namespace Konektor.WebAPI
 
                 "</product>" +
                 "</root>";
-            int idp = Execute<ProductModel>(Method.POST, "/api/products/", data).Product.Id;
+            int productId = Execute<ProductModel>(Method.POST, "/api/products/", data).Product.Id;
 
             // Takes the stock record that the service made for the new product and reloads it in
             // full; First throws if the service returns no stock record for it.
-            var prod = GetStockAvailable();
-            StockAvailable product = GetStockAvailable(prod.First(s => s.IdProduct == idp.ToString()).Id);
+            var stocks = GetStockAvailable();
+            StockAvailable stock = GetStockAvailable(stocks.First(s => s.IdProduct == productId.ToString()).Id);
 
             // The PUT sends the whole record, so each field is written out; the quantity comes
             // from state.
@@ -154,8 +154,8 @@ namespace Konektor.WebAPI
 "<root>" +
 "<stock_available>" +
 "<depends_on_stock>0</depends_on_stock>" +
-        $"<id>{product.Id}</id>" +
-        $"<id_product>{SecurityElement.Escape(product.IdProduct)}</id_product>" +
+        $"<id>{stock.Id}</id>" +
+        $"<id_product>{SecurityElement.Escape(stock.IdProduct)}</id_product>" +
         "<id_product_attribute>0</id_product_attribute>" +
         "<id_shop>1</id_shop>" +
         "<id_shop_group>0</id_shop_group>" +
@@ -163,7 +163,7 @@ namespace Konektor.WebAPI
         $"<quantity>{SecurityElement.Escape(state)}</quantity>" +
 "</stock_available>" +
 "</root>";
-            Execute<Object>(Method.PUT, string.Format("/api/stock_availables/{0}", product.Id), xmlString);
+            Execute<Object>(Method.PUT, string.Format("/api/stock_availables/{0}", stock.Id), xmlString);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Konektor.WebAPI
 
 
 
-            int idc = Execute<CustomerModel>(Method.POST, "/api/customers/", customerString).Customer.Id;
+            int customerId = Execute<CustomerModel>(Method.POST, "/api/customers/", customerString).Customer.Id;
             // Cuts the unescaped "street housenumber" to 32 characters, e.g. a 30-character street
             // plus " 12A" (34) keeps only " 1" of the number.
             if (adres.Length > 32)
@@ -255,7 +255,7 @@ namespace Konektor.WebAPI
         "<company />" +
         "<firstname>" + SecurityElement.Escape(firstname) + "</firstname>" +
         "<id_country>14</id_country>" +
-        "<id_customer>" + idc + "</id_customer>" +
+        "<id_customer>" + customerId + "</id_customer>" +
         "<lastname>" + SecurityElement.Escape(lastname) + "</lastname>" +
         "<phone>" + SecurityElement.Escape(phone) + "</phone>" +
         "<postcode>" + SecurityElement.Escape(zipcode) + "</postcode>" +
