@@ -501,7 +501,6 @@ namespace istat
 				sl.Clear();
 				foreach (XmlNode wezel in dokumentXML.DocumentElement.ChildNodes)
 				{
-					PozSl poz = new PozSl();
 					if (plik != "063" && plik != "187" && plik != "188" && plik != "189" && plik != "190" && plik!= "191")
 					{
 						// A duplicate key or a missing attribute throws inside Add. That ends up
